@@ -3,8 +3,10 @@ using System.IO;
 using System.Linq;
 using _20190218_TicketViewAnalyseTerre;
 using ThinkGeo.MapSuite.Drawing;
+using ThinkGeo.MapSuite.Layers;
 using ThinkGeo.MapSuite.Shapes;
 using ThinkGeo.MapSuite.Styles;
+using ThinkGeo.MapSuite.WpfDesktopEdition;
 using Xunit;
 
 namespace TicketViewAnalyseTerre.Tests
@@ -16,10 +18,18 @@ namespace TicketViewAnalyseTerre.Tests
     {
         private static readonly List<ConstantsMap.TypeCouche> ShpEtSql = new List<ConstantsMap.TypeCouche> { ConstantsMap.TypeCouche.shp, ConstantsMap.TypeCouche.sql };
 
+        private static readonly List<ConstantsMap.TypeCouche> Raster = new List<ConstantsMap.TypeCouche> { ConstantsMap.TypeCouche.raster };
+
         private static string Shape(string nom, string repertoire, bool coucheBase)
         {
             return $"<XmlCouche><Nom>{nom}</Nom><Type1>shape</Type1><Repertoire>{repertoire}</Repertoire><Couleur>bleu</Couleur>" +
                    $"<CoucheBase>{(coucheBase ? "true" : "false")}</CoucheBase><Libelle>NOM</Libelle></XmlCouche>";
+        }
+
+        private static string Sql(string libelle, string style)
+        {
+            return $"<XmlCouche><Type1>sql</Type1><Repertoire>Server=localhost;Database=Geo</Repertoire><Couleur>rouge</Couleur><Libelle>{libelle}</Libelle>" +
+                   $"<Style>{style}</Style><SchemaTable>dbo.Parcelles</SchemaTable><FeatureIdColumn>ID</FeatureIdColumn><CustomGeometryColumnName>GEOM</CustomGeometryColumnName></XmlCouche>";
         }
 
         /// <summary>
@@ -59,6 +69,52 @@ namespace TicketViewAnalyseTerre.Tests
         public void AShapeEntryWithoutItsShapefile_StopsTheConstruction()
         {
             Assert.Throws<FileNotFoundException>(() => new CoucheFactory(ListeCouches.Charger(Shape("Absente", "Absente.shp", true)), ShpEtSql));
+        }
+
+        [Fact]
+        public void ARasterEntry_GivesOneLayerOverAReferenceFileOfItsImages()
+        {
+            var dossier = OutilsOvLyr.Path("RASTER_TEST");
+            Directory.CreateDirectory(dossier);
+            var images = new[] { Path.Combine(dossier, "a.jp2"), Path.Combine(dossier, "b.tif") };
+            foreach (var image in images)
+                File.WriteAllText(image, "");
+            if (Directory.Exists(OutilsOvLyr.PathRefTxtRaster))
+                Directory.Delete(OutilsOvLyr.PathRefTxtRaster, true);
+
+            var factory = new CoucheFactory(ListeCouches.Charger(Shape("Zone", "Absente.shp", true),
+                "<XmlCouche><Nom>Ortho</Nom><Type1>Raster</Type1><Repertoire>RASTER_TEST</Repertoire></XmlCouche>"), Raster);
+
+            Assert.Equal("Ortho", Assert.IsType<MultiGeoRasterLayer>(Assert.Single(factory.Layers)).Name);
+            Assert.Equal(images, File.ReadAllLines(Path.Combine(OutilsOvLyr.PathRefTxtRaster, ConstantsMap.REFERENCETXT)));
+        }
+
+        [Fact]
+        public void SqlEntries_GiveLayersOnTheirTableWithCirclesOnlyForPoints()
+        {
+            var factory = new CoucheFactory(ListeCouches.Charger(Sql("Points", "point"), Sql("Parcelles", "surface")), ShpEtSql);
+
+            var layers = factory.Layers.Cast<MsSqlFeatureLayer>().ToList();
+            Assert.Equal(new[] { "Points", "Parcelles" }, layers.Select(l => l.Name));
+            Assert.All(layers, l => Assert.Equal(("Server=localhost;Database=Geo", "dbo", "Parcelles", "ID", "GEOM", 2154),
+                (l.ConnectionString, l.SchemaName, l.TableName, l.FeatureIdColumn, l.CustomGeometryColumnName, l.Srid)));
+            Assert.Equal(new[] { typeof(PointStyle), typeof(AreaStyle), typeof(TextStyle) }, layers[0].ZoomLevelSet.ZoomLevel01.CustomStyles.Select(s => s.GetType()));
+            Assert.Equal(new[] { typeof(AreaStyle), typeof(TextStyle) }, layers[1].ZoomLevelSet.ZoomLevel01.CustomStyles.Select(s => s.GetType()));
+        }
+
+        [Fact]
+        public void AnUnknownType_StopsTheConstructionEvenWhenNotSelected()
+        {
+            var couches = ListeCouches.Charger("<XmlCouche><Nom>Image</Nom><Type1>jpeg</Type1><Repertoire>RASTER</Repertoire></XmlCouche>");
+
+            Assert.Throws<FileFormatException>(() => new CoucheFactory(couches, Raster));
+        }
+
+        [Fact]
+        public void RenvoyerCouleur_IgnoresCaseAndGivesBlackForAnUnknownName()
+        {
+            Assert.Equal(GeoColor.StandardColors.Pink, ConstantsMap.RenvoyerCouleur("ROSE"));
+            Assert.Equal(GeoColor.SimpleColors.Black, ConstantsMap.RenvoyerCouleur("vert"));
         }
     }
 }
