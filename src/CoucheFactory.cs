@@ -119,10 +119,11 @@ namespace _20190218_TicketViewAnalyseTerre
         /// <param name="coucheXml"></param>
         private MultiGeoRasterLayer initialiserCoucheRaster(XmlCouche coucheXml)
         {
-            var referenceFile = Path.Combine(OutilsOvLyr.PathRefTxtRaster, ConstantsMap.REFERENCETXT);
+            // Each layer gets its own reference file: the first REFERENCEFILE_V3.TXT, the next ones
+            // prefixed with the number of layers built before them, so no entry rewrites another's.
+            var referenceFile = Path.Combine(OutilsOvLyr.PathRefTxtRaster, (layers.Count == 0 ? "" : layers.Count + "_") + ConstantsMap.REFERENCETXT);
             var layer = new MultiGeoRasterLayer(referenceFile, 5.9059179e+08, 1126.464443206787, coucheXml.Nom);
-            // Here Repertoire is relative to the application folder, not to RASTER. Each raster
-            // entry rewrites the shared reference file.
+            // Here Repertoire is relative to the application folder, not to RASTER.
             layer.BuildReferenceFile(referenceFile, OutilsOvLyr.Path(coucheXml.Repertoire));
             return layer;
         }

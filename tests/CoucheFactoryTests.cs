@@ -72,21 +72,28 @@ namespace TicketViewAnalyseTerre.Tests
         }
 
         [Fact]
-        public void ARasterEntry_GivesOneLayerOverAReferenceFileOfItsImages()
+        public void RasterEntries_EachGiveOneLayerOverAReferenceFileOfItsOwnImages()
         {
-            var dossier = OutilsOvLyr.Path("RASTER_TEST");
-            Directory.CreateDirectory(dossier);
-            var images = new[] { Path.Combine(dossier, "a.jp2"), Path.Combine(dossier, "b.tif") };
-            foreach (var image in images)
-                File.WriteAllText(image, "");
+            var images = new[] { new[] { "a.jp2", "b.tif" }, new[] { "c.png" } }.Select((noms, i) =>
+            {
+                var dossier = OutilsOvLyr.Path("RASTER_TEST" + i);
+                Directory.CreateDirectory(dossier);
+                var chemins = noms.Select(nom => Path.Combine(dossier, nom)).ToArray();
+                foreach (var image in chemins)
+                    File.WriteAllText(image, "");
+                return chemins;
+            }).ToList();
             if (Directory.Exists(OutilsOvLyr.PathRefTxtRaster))
                 Directory.Delete(OutilsOvLyr.PathRefTxtRaster, true);
 
             var factory = new CoucheFactory(ListeCouches.Charger(Shape("Zone", "Absente.shp", true),
-                "<XmlCouche><Nom>Ortho</Nom><Type1>Raster</Type1><Repertoire>RASTER_TEST</Repertoire></XmlCouche>"), Raster);
+                "<XmlCouche><Nom>Ortho</Nom><Type1>Raster</Type1><Repertoire>RASTER_TEST0</Repertoire></XmlCouche>",
+                "<XmlCouche><Nom>Scan</Nom><Type1>raster</Type1><Repertoire>RASTER_TEST1</Repertoire></XmlCouche>"), Raster);
 
-            Assert.Equal("Ortho", Assert.IsType<MultiGeoRasterLayer>(Assert.Single(factory.Layers)).Name);
-            Assert.Equal(images, File.ReadAllLines(Path.Combine(OutilsOvLyr.PathRefTxtRaster, ConstantsMap.REFERENCETXT)));
+            var layers = factory.Layers.Cast<MultiGeoRasterLayer>().ToList();
+            Assert.Equal(new[] { "Ortho", "Scan" }, layers.Select(l => l.Name));
+            Assert.Equal(Path.Combine(OutilsOvLyr.PathRefTxtRaster, ConstantsMap.REFERENCETXT), layers[0].ReferenceFilePathName);
+            Assert.Equal(images, layers.Select(l => File.ReadAllLines(l.ReferenceFilePathName)));
         }
 
         [Fact]
