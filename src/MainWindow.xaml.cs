@@ -65,7 +65,7 @@ namespace _20190218_TicketViewAnalyseTerre
         {
             // The file is looked up in the current working directory, which may differ from the
             // program's folder when started from elsewhere.
-            string fichier = Path.Combine(Directory.GetCurrentDirectory(), "ListeCouchesACharger.xml");
+            string fichier = Path.Combine(Directory.GetCurrentDirectory(), ConstantsMap.FICHIERXML);
             if (!File.Exists(fichier)) throw new FileNotFoundException("Fichier Xml pour chargement des couches non trouvé");
 
             return XmlCoucheSerializer.DeserialiserXml(fichier);
@@ -85,7 +85,7 @@ namespace _20190218_TicketViewAnalyseTerre
                               DrawingQuality = DrawingQuality.HighQuality,
                           };
             ovLayer.TileBuffer = 2;
-            ovLayer.Name = "RASTEROVERLAY";
+            ovLayer.Name = ConstantsMap.NOMOVERLAYRASTER;
 
             return InitialiserOverlay(ovLayer, layers);
         }
@@ -96,7 +96,7 @@ namespace _20190218_TicketViewAnalyseTerre
             var ovLayer = new LayerOverlay
                           {
                               TileType = TileType.SingleTile,
-                              Name = "LAYEROVERLAY"
+                              Name = ConstantsMap.NOMOVERLAYLAYER
                           };
 
             return InitialiserOverlay(ovLayer, layers);
