@@ -17,8 +17,7 @@ namespace _20190218_TicketViewAnalyseTerre
             {
                 try
                 {
-                    XmlCoucheCollection allBookStores = (XmlCoucheCollection)deserializer.Deserialize(fileStream);
-                    return allBookStores;
+                    return (XmlCoucheCollection)deserializer.Deserialize(fileStream);
                 }
                 catch (Exception)
                 {}
