@@ -24,7 +24,7 @@ namespace _20190218_TicketViewAnalyseTerre
         /// <summary>
         /// Limites d'affichage de la couche
         /// </summary>
-        private double zoomMin, ZoomMax;
+        private double zoomMin, zoomMax;
 
         /// <summary>
         /// Liste des couches
@@ -99,7 +99,7 @@ namespace _20190218_TicketViewAnalyseTerre
             if (coucheXml.CoucheBase)
             {
                 zoomMin = layer.ZoomLevelSet.ZoomLevel01.Scale;
-                ZoomMax = layer.ZoomLevelSet.ZoomLevel20.Scale;
+                zoomMax = layer.ZoomLevelSet.ZoomLevel20.Scale;
                 // If opening fails, BoundingBox keeps its previous value and the layer is still
                 // added. On success the layer stays open.
                 try

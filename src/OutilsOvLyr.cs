@@ -32,8 +32,7 @@ namespace _20190218_TicketViewAnalyseTerre
             var assembly = Assembly.GetExecutingAssembly();
             // "RASTER" gives "<app dir>\RASTER". A rooted nmRep is returned unchanged by
             // Path.Combine.
-            var chemin = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly.Location), nmRep);
-            return chemin;
+            return System.IO.Path.Combine(System.IO.Path.GetDirectoryName(assembly.Location), nmRep);
         }
 
         /// <summary>
